@@ -238,5 +238,21 @@ public partial class MenuUI: MonoBehaviour{
 		yield return new WaitForSeconds(0.075f);
 		Tracks++;
 	}
+	
+	/// <summary>
+	/// Stores the entered key when it is this device's code, made through alpha; otherwise drops
+	/// any stored key.
+	/// </summary>
+	public virtual void  activate (){
+		string code= string.Empty;
+		foreach (char c in deviceID.ToLower())
+			for (int i= 0; i < alpha.length; i++)
+				if(c.ToString() == (string)alpha[i])
+					code += alpha[35 - i];
+		if(activationcode == code)
+			PlayerPrefs.SetString( "MMEQActivated", activationcode);
+		else
+			PlayerPrefs.DeleteKey( "MMEQActivated");
+	}
 	public virtual void  Main (){}
 }

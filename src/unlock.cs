@@ -66,5 +66,16 @@ public partial class unlock: MonoBehaviour{
 	
 	}
 	
+	/// <summary>
+	/// Each symbol of deviceID that alpha holds at i becomes alpha[35 - i]; others are skipped.
+	/// </summary>
+	public virtual void  activate (){
+		encode= string.Empty;
+		foreach (char c in deviceID.ToLower())
+			for (int i= 0; i < alpha.length; i++)
+				if(c.ToString() == (string)alpha[i])
+					encode += alpha[35 - i];
+	}
+	
 	public virtual void  Main (){}
 }
