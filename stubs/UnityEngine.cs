@@ -120,23 +120,22 @@ namespace UnityEngine{
 		public static void  OpenURL (string url){ Screen.output.Add("OpenURL " + url); }
 	}
 	public static class SystemInfo{
-		public static string deviceUniqueIdentifier{ get{ return File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : Environment.MachineName; } }
+		public static readonly string deviceUniqueIdentifier= File.Exists("/etc/machine-id") ? File.ReadAllText("/etc/machine-id").Trim() : Environment.MachineName;
 	}
 	public static class Microphone{
 		public static string[] devices{ get{ return (Environment.GetEnvironmentVariable("MICROPHONES") ?? "").Split(';', StringSplitOptions.RemoveEmptyEntries); } }
 	}
 
-	// Kept in a file (the PLAYERPREFS setting, else playerprefs.txt here), a key and its value a line.
+	// Read at the first use from a file (the PLAYERPREFS setting, else playerprefs.txt here), a key and
+	// its value a line, and written back on each change.
 	public static class PlayerPrefs{
 		static string path= Environment.GetEnvironmentVariable("PLAYERPREFS") ?? "playerprefs.txt";
-		static Dictionary<string, string> Load (){
-			return File.Exists(path) ? File.ReadAllLines(path).ToDictionary(l => l.Split('\t')[0], l => l.Substring(l.IndexOf('\t') + 1)) : new Dictionary<string, string>();
-		}
-		static void  Save (Dictionary<string, string> prefs){ File.WriteAllLines(path, prefs.Select(p => p.Key + "\t" + p.Value)); }
-		public static bool HasKey (string key){ return Load().ContainsKey(key); }
-		public static string GetString (string key){ return Load().GetValueOrDefault(key, ""); }
-		public static void  SetString (string key, string value){ var prefs = Load(); prefs[key] = value; Save(prefs); }
-		public static void  DeleteKey (string key){ var prefs = Load(); prefs.Remove(key); Save(prefs); }
-		public static void  DeleteAll (){ File.Delete(path); }
+		static Dictionary<string, string> prefs= File.Exists(path) ? File.ReadAllLines(path).ToDictionary(l => l.Split('\t')[0], l => l.Substring(l.IndexOf('\t') + 1)) : new Dictionary<string, string>();
+		static void  Save (){ File.WriteAllLines(path, prefs.Select(p => p.Key + "\t" + p.Value)); }
+		public static bool HasKey (string key){ return prefs.ContainsKey(key); }
+		public static string GetString (string key){ return prefs.GetValueOrDefault(key, ""); }
+		public static void  SetString (string key, string value){ prefs[key] = value; Save(); }
+		public static void  DeleteKey (string key){ prefs.Remove(key); Save(); }
+		public static void  DeleteAll (){ prefs.Clear(); File.Delete(path); }
 	}
 }
