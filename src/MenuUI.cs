@@ -202,8 +202,8 @@ public partial class MenuUI: MonoBehaviour{
 			recinput = Regex.Replace(recinput, "[^0-9]",string.Empty);
 				if(recinput == string.Empty){ recinput = "0";	}
 				// Only digits survive the filter, so "45 sec" becomes 45 and a cleared field
-				// becomes 0; a very long digit run overflows int and int.Parse throws.
-				recleng = int.Parse(recinput);
+				// becomes 0; a digit run too long for int keeps the last length.
+				if(int.TryParse(recinput, out int parsed)) recleng = parsed;
 			if(GUI.Button(new Rect(Screen.width/2 - 50, Screen.height /2 - 100 + (25 * micarr.length), 100, 25), "Cancel"))
 				selectmic = false;
 
@@ -213,8 +213,8 @@ public partial class MenuUI: MonoBehaviour{
 	
 	public virtual void  Update (){
 		// Any frame with the d key held clears every stored preference, including the saved
-		// activation key.
-		if(Input.GetKey("d")){
+		// activation key, while no panel with a text field is open, so a d typed into a field doesn't.
+		if(Input.GetKey("d") && !openunlock && !selectmic && !purchase){
 			PlayerPrefs.DeleteAll();
 			Debug.Log("Deleted");
 		}

@@ -111,7 +111,7 @@ namespace UnityEngine{
 	}
 	public static class Input{
 		public static string key;
-		public static bool GetKey (string name){ return name == key; }
+		public static bool GetKey (string name){ return key != null && key.Contains(name); }
 	}
 	public static class Debug{
 		public static void  Log (object message){ Screen.output.Add("Log " + message); }

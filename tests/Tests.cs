@@ -85,8 +85,12 @@ public class MenuTests{
 	}
 
 	[Fact]
-	public void  KeyDClearsWhatIsStored (){
+	public void  KeyDClearsWhatIsStoredButNotWhenTypedIntoAField (){
 		PlayerPrefs.SetString("MMEQActivated", "stored");
+		Click("Mic Input");
+		Do("type", "TextField", "sec", " 4d5");
+		Assert.True(PlayerPrefs.HasKey("MMEQActivated"));
+		Click("Cancel");
 		frame = Player.Frame("key d");
 		Assert.False(PlayerPrefs.HasKey("MMEQActivated"));
 		Assert.Contains("Log Deleted", frame);
