@@ -29,7 +29,7 @@ public static class Player{
 		GUI.click = type || words[0] == "click" ? new Vector2(float.Parse(words[1]), float.Parse(words[2])) : null;
 		GUI.typed = type ? (words.Length > 3 ? words[3] : "") : null;
 		GUI.wheel = words[0] == "scroll" ? float.Parse(words[1]) : 0;
-		Input.key = words[0] == "key" ? words[1] : GUI.typed;
+		Input.key = words[0] == "key" ? words[1] : null;
 		MonoBehaviour.time += 0.1f;
 		Send("Update");
 		MonoBehaviour.RunDue();

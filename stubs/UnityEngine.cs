@@ -111,7 +111,8 @@ namespace UnityEngine{
 	}
 	public static class Input{
 		public static string key;
-		public static bool GetKey (string name){ return key != null && key.Contains(name); }
+		// The key held, or a key typed into a field this frame.
+		public static bool GetKey (string name){ return name == key || name.Length == 1 && (GUI.typed ?? "").Contains(name); }
 	}
 	public static class Debug{
 		public static void  Log (object message){ Screen.output.Add("Log " + message); }
