@@ -81,7 +81,6 @@ public partial class MenuUI: MonoBehaviour{
 	}
 	
 	public virtual void  OnGUI (){
-		bool m = true;
 		
 		
 		
@@ -118,7 +117,7 @@ public partial class MenuUI: MonoBehaviour{
 		}
 		
 		////////ABOUT
-		if(about == m){
+		if(about){
 			//box
 			GUI.Box(new Rect(Screen.width/2 - 125, 100,250,250),  string.Empty);
 			GUI.Box(new Rect(Screen.width/2 - 125, 100,250,250),  string.Empty);
@@ -181,7 +180,7 @@ public partial class MenuUI: MonoBehaviour{
 		}
 		
 		/////select mic 
-		if(selectmic == m){
+		if(selectmic){
 			GUI.Box(new Rect(Screen.width/2 - 100, Screen.height/2 - 200,200,400),  string.Empty);
 			GUI.Box(new Rect(Screen.width/2 - 100, Screen.height/2 - 200,200,400),  string.Empty);
 			GUI.Box(new Rect(Screen.width/2 - 100, Screen.height/2 - 200,200,400),  string.Empty);
