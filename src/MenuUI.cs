@@ -233,7 +233,7 @@ public partial class MenuUI: MonoBehaviour{
 	/// Spawns one track at the origin; the count is raised only after a short wait.
 	/// </summary>
 	public virtual IEnumerator  ADDTRACK (){
-		GameObject newtrack = (GameObject)Instantiate(track, new Vector3(0, 0, 0),Quaternion.identity);
+		Instantiate(track, new Vector3(0, 0, 0),Quaternion.identity);
 		yield return new WaitForSeconds(0.075f);
 		Tracks++;
 	}
