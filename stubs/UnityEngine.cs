@@ -89,7 +89,7 @@ namespace UnityEngine{
 		}
 		public static string TextField (Rect position, string text){
 			Rect r = Draw("TextField", position, text);
-			return typed != null && r.Contains(click.Value) ? typed : text;
+			return typed != null && click != null && r.Contains(click.Value) ? typed : text;
 		}
 		public static void  DrawTexture (Rect position, Texture2D image){ Draw("DrawTexture", position, image.width + "x" + image.height); }
 		public static Vector2 BeginScrollView (Rect position, Vector2 scrollPosition, Rect viewRect){
